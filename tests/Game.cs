@@ -1,0 +1,36 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Starts the example's scenes afresh for a test, with PlayerPrefs in a temporary file.</summary>
+public static class Game
+{
+    public const float Dt = 1f / 30f;
+
+    public static IManager Start(string scene = "GameMale", params (string key, int value)[] prefs)
+    {
+        Host.Reset();
+        PlayerPrefs.path = Path.Combine(Path.GetTempPath(), "game-tests-prefs.txt");
+        File.Delete(PlayerPrefs.path);
+        foreach (var (key, value) in prefs) PlayerPrefs.SetInt(key, value);
+        UnityEngine.Random.InitState(7);
+        Scenes.Register();
+        Host.LoadScene(scene);
+        Host.Frame(Dt);
+        return Manager;
+    }
+
+    public static IManager Manager { get { return GameObject.FindWithTag("MainCamera").GetComponent<IManager>(); } }
+
+    public static T Find<T>(string name) { return GameObject.Find(name).GetComponent<T>(); }
+
+    /// <summary>One press, drag and release over the banknote, three frames.</summary>
+    public static void Swipe()
+    {
+        for (int i = 0; i < 3; i++) { User.Swipe(i); Host.Frame(Dt); }
+    }
+
+    public static void Frames(float seconds) { Host.Run(seconds, Dt); }
+}
