@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -20,10 +21,25 @@ public static class Program
         int frame = 0;
         Host.Run(seconds, 1f / 30f, () =>
         {
+            CountCollected();
             User.Swipe(frame++);
             if (frame % 30 == 0) Print(frame / 30);
         });
         PlayerPrefs.Save();
+    }
+
+    static readonly HashSet<Bill> falling = new HashSet<Bill>();
+    static int collected;
+
+    /// <summary>A bill that stops falling while it is still in the scene was collected.</summary>
+    static void CountCollected()
+    {
+        foreach (GameObject go in GameObject.FindGameObjectsWithTag("Kupyra"))
+        {
+            Bill bill = go.GetComponent<Bill>();
+            if (bill.activ) falling.Add(bill);
+            else if (falling.Remove(bill)) collected++;
+        }
     }
 
     static void Print(int second)
@@ -32,7 +48,7 @@ public static class Program
         if (camera == null || camera.GetComponent<IManager>() == null) return;
         IManager manager = camera.GetComponent<IManager>();
         Console.WriteLine(second + " s: " + ((GameObject)manager.Get("_objScore")).GetComponent<Text>().text
-            + "  " + manager.perSecond.GetComponent<Text>().text);
+            + "  " + manager.perSecond.GetComponent<Text>().text + "  bills collected: " + collected);
     }
 }
 

@@ -50,6 +50,7 @@ public class BDMoney : MonoBehaviour {
 		{
 			for (int h = 0; h < 3; h++)//y
 			{
+				Debug.Log("grid[" + i + "," + h + "] = " + grid[i,h]);
 			}
 		}
 	}
