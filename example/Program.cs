@@ -22,6 +22,7 @@ public static class Program
         Host.Run(seconds, 1f / 30f, () =>
         {
             CountCollected();
+            ShowTurbo(frame);
             User.Swipe(frame++);
             if (frame % 30 == 0) Print(frame / 30);
         });
@@ -40,6 +41,16 @@ public static class Program
             if (bill.activ) falling.Add(bill);
             else if (falling.Remove(bill)) collected++;
         }
+    }
+
+    static bool turbo;
+
+    static void ShowTurbo(int frame)
+    {
+        GameObject camera = GameObject.FindWithTag("MainCamera");
+        if (camera == null || camera.GetComponent<IManager>() == null || camera.GetComponent<IManager>().bonusMode == turbo) return;
+        turbo = !turbo;
+        Console.WriteLine((frame / 30f).ToString("F1") + " s: " + (turbo ? "bonus mode on, the turbo bar is full" : "bonus mode off"));
     }
 
     static void Print(int second)

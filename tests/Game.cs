@@ -24,7 +24,10 @@ public static class Game
 
     public static IManager Manager { get { return GameObject.FindWithTag("MainCamera").GetComponent<IManager>(); } }
 
-    public static T Find<T>(string name) { return GameObject.Find(name).GetComponent<T>(); }
+    /// <summary>The scene's object of that name, active or not.</summary>
+    public static GameObject Any(string name) { return Host.objects.Find(g => g.name == name); }
+
+    public static T Find<T>(string name) { return Any(name).GetComponent<T>(); }
 
     /// <summary>One press, drag and release over the banknote, three frames.</summary>
     public static void Swipe()

@@ -95,6 +95,7 @@ namespace GAF.Core
 						if(tmr01>0.5f)
 						{
 							tmr01=0;
+							turnTruck++;
 						}
 
 						truck.transform.Translate(speedTruck*vectTruck*Time.deltaTime,0,0);
@@ -135,6 +136,7 @@ namespace GAF.Core
 							stateAnim=0;
 							vectTruck=-1;
 							_mechanic.enabled=true;
+							_iManager.bonusMode=false;
 							// Once the truck is inactive this block stops; _bonusTruck stays true,
 							// so it does not respawn.
 							truck.SetActive(false);

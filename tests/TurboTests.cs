@@ -1,0 +1,123 @@
+using System.Linq;
+using GAF.Core;
+using UnityEngine;
+using Xunit;
+
+public class TurboTests
+{
+    /// <summary>Swipes ten times a second until the turbo starts; returns the highest progress seen.</summary>
+    static float SwipeUntilTurbo(IManager manager)
+    {
+        float progress = 0f;
+        for (int i = 0; i < 30 * 15 && !manager.bonusMode; i++)
+        {
+            User.Swipe(i);
+            Host.Frame(Game.Dt);
+            progress = Mathf.Clamp(manager._valueProgress, progress, 100f);
+        }
+        Assert.True(manager.bonusMode);
+        return progress;
+    }
+
+    static void RunUntilTurboEnds(IManager manager)
+    {
+        for (int i = 0; i < 30 * 30 && manager.bonusMode; i++) Host.Frame(Game.Dt);
+    }
+
+    [Fact]
+    public void FastTapsFillTheBarAndPackmanSweepsThenHandsBack()
+    {
+        IManager manager = Game.Start();
+        GameObject player = GameObject.FindWithTag("Player");
+        Mechanic mechanic = player.GetComponent<Mechanic>();
+        Assert.True(SwipeUntilTurbo(manager) >= 99f);
+        Packman packman = Game.Any("Packman").GetComponent<Packman>();
+        Assert.False(player.activeSelf);
+        Assert.Equal(mechanic.line, packman.getLine);
+
+        RunUntilTurboEnds(manager);
+        Assert.False(manager.bonusMode);
+        Assert.True(player.activeSelf);
+        Assert.False(packman.gameObject.activeSelf);
+        Assert.Equal(packman.line, mechanic.line);
+        Assert.Equal(packman.transform.position.x, player.transform.position.x);
+        Assert.Equal("From_Pacman", packman.GetComponent<GAFMovieClip>().currentSequence.name);
+    }
+
+    [Fact]
+    public void TheTruckDestroysABillInItsPathByContactAndHandsBack()
+    {
+        IManager manager = Game.Start("GameFemale");
+        SwipeUntilTurbo(manager);
+        Bill bill = GameObject.FindGameObjectsWithTag("Kupyra")[0].GetComponent<Bill>();
+        bill.activ = true;
+        bill.transform.position = new Vector3(0f, -2.2f, 5f);
+        for (int i = 0; i < 30 * 20 && bill.activ; i++) Host.Frame(Game.Dt);
+        Assert.False(bill.activ);
+        Assert.True(manager.bonusMode);
+        Assert.NotNull(bill.GetComponent<Rigidbody2D>());
+        Assert.Equal(-15f, bill.transform.position.y);
+
+        RunUntilTurboEnds(manager);
+        Assert.False(manager.bonusMode);
+        Assert.True(GameObject.FindWithTag("Player").activeSelf);
+        Assert.Equal(Game.Any("Truck").GetComponent<Truck>().line, GameObject.FindWithTag("Player").GetComponent<Mechanic>().line);
+    }
+
+    [Fact]
+    public void TheThresholdIsSavedPerSceneAndReadBackAtStart()
+    {
+        IManager manager = Game.Start();
+        Game.Any("Panel2").SetActive(true);
+        Host.Frame(Game.Dt);
+        Game.Find<ButtonBuy>("prop_Dog").ChangeBonusMode(5f);
+        Assert.Equal(5f, manager._speedBonusMode);
+        Host.LoadScene("GameMale");
+        Host.Frame(Game.Dt);
+        Assert.Equal(5f, Game.Manager._speedBonusMode);
+        Host.LoadScene("GameFemale");
+        Host.Frame(Game.Dt);
+        Assert.Equal(10f, Game.Manager._speedBonusMode);
+    }
+
+    [Fact]
+    public void ProgressFallsBackWhenTheRateDropsBefore99()
+    {
+        IManager manager = Game.Start();
+        for (int i = 0; i < 90; i++) { User.Swipe(i); Host.Frame(Game.Dt); }
+        Assert.True(manager._valueProgress > 10f);
+        Game.Frames(1.1f);
+        Assert.Equal(0f, manager._valueProgress);
+    }
+
+    [Fact]
+    public void AddBillSpreadsLanesFiveThreeThree()
+    {
+        IManager manager = Game.Start();
+        for (int i = 0; i < 11; i++) manager.AddBill();
+        Bill[] bills = GameObject.FindGameObjectsWithTag("Kupyra").Select(b => b.GetComponent<Bill>()).Where(b => b.activ).ToArray();
+        Assert.Equal(5, bills.Count(b => b.vector == 0 && b.transform.position.x <= -1f));
+        Assert.Equal(3, bills.Count(b => b.vector == 1 && b.transform.position.x >= -1f && b.transform.position.x <= 1f));
+        Assert.Equal(3, bills.Count(b => b.vector == 2 && b.transform.position.x >= 1f));
+    }
+
+    [Fact]
+    public void PassingFiveHundredBringsTheTruckOnceThenTheCharacterBack()
+    {
+        IManager manager = Game.Start();
+        GameObject player = GameObject.FindWithTag("Player");
+        GameObject truck = Game.Any("BonusTruck");
+        manager.score = 501;
+        Host.Frame(Game.Dt);
+        Assert.True(truck.activeSelf);
+        Assert.True(manager.bonusMode);
+        Assert.Equal(0f, player.transform.localScale.x);
+        Assert.False(player.GetComponent<Mechanic>().enabled);
+
+        for (int i = 0; i < 30 * 40 && truck.activeSelf; i++) Host.Frame(Game.Dt);
+        Assert.False(truck.activeSelf);
+        Assert.False(manager.bonusMode);
+        Assert.Equal(0.009f, player.transform.localScale.x);
+        Assert.True(player.GetComponent<Mechanic>().enabled);
+    }
+}
