@@ -1,5 +1,6 @@
 using System.IO;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -36,4 +37,12 @@ public static class Game
     }
 
     public static void Frames(float seconds) { Host.Run(seconds, Dt); }
+
+    /// <summary>A click on a UI object, as the event system gives it.</summary>
+    public static void Click(string name)
+    {
+        ExecuteEvents.Execute<IPointerClickHandler>(Any(name), new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
+    }
+
+    public static GoogleAnalyticsV3 Analytics { get { return GameObject.Find("GAv3").GetComponent<GoogleAnalyticsV3>(); } }
 }

@@ -9,7 +9,8 @@ namespace UnityEngine.Events
     {
         readonly List<UnityAction> listeners = new List<UnityAction>();
         public void AddListener(UnityAction call) { listeners.Add(call); }
-        public void Invoke() { foreach (UnityAction call in listeners.ToArray()) call(); }
+        /// <summary>Calls each listener; one that throws is printed and the others still run.</summary>
+        public void Invoke() { foreach (UnityAction call in listeners.ToArray()) Host.Guard(() => call()); }
     }
 }
 
