@@ -1,0 +1,162 @@
+using System.Collections.Generic;
+using System.Linq;
+using AppodealAds.Unity.Api;
+using GAF.Core;
+using UnityEngine;
+using Xunit;
+
+public class CutsceneTests
+{
+    static PlayAnim Play { get { return Game.Find<PlayAnim>("PlayAnim"); } }
+    static Animator TurboBar { get { return Game.Find<Animator>("TurboBar"); } }
+
+    static void AssertHandedBack(IManager manager, string clone)
+    {
+        Host.Frame(Game.Dt);
+        Assert.Null(GameObject.Find(clone));
+        Assert.True(Game.Any("Stickman").activeSelf);
+        Assert.False(Game.Find<AudioSource>("Main Camera").mute);
+        Assert.False(manager.demoMode);
+        Assert.Equal("TurboOff", TurboBar.triggers.Last());
+        Assert.Equal(Appodeal.INTERSTITIAL, Appodeal.shown.Last());
+    }
+
+    [Fact]
+    public void StartJaksonClosesTheShopAndPutsTheCutsceneInPlaceOnce()
+    {
+        IManager manager = Game.Start();
+        Animator panel = Game.Find<Animator>("Panel");
+        panel.SetBool("Open", true);
+        Play.StartJakson("Male/Jakson");
+        Assert.False(panel.GetBool("Open"));
+        Assert.Equal(new[] { "TurboOn" }, TurboBar.triggers);
+        Assert.Equal(-2f, GameObject.Find("Jakson(Clone)").transform.position.y);
+        Assert.True(manager.demoMode);
+        Play.StartJakson("Male/Slot");
+        Assert.Null(GameObject.Find("Slot(Clone)"));
+
+        Game.Start();
+        Play.StartSaber("Male/Saber");
+        Game.Frames(0.8f);
+        Assert.Null(GameObject.Find("Saber(Clone)"));
+        Game.Frames(0.4f);
+        Assert.NotNull(GameObject.Find("Saber(Clone)"));
+    }
+
+    [Theory]
+    [InlineData("GameMale", "Male/MLG", -0.5f, -1.26f)]
+    [InlineData("GameFemale", "Female/MLG2", 1.63f, -1.799f)]
+    public void TheMlgCutscenesHaveTheirOwnPlaces(string scene, string path, float x, float y)
+    {
+        Game.Start(scene);
+        Play.StartJakson(path);
+        Vector3 at = GameObject.Find(path.Substring(path.IndexOf('/') + 1) + "(Clone)").transform.position;
+        Assert.Equal((x, y), (at.x, at.y));
+    }
+
+    [Fact]
+    public void JaksonPlaysItsSequencesAndHandsBack()
+    {
+        IManager manager = Game.Start();
+        Play.StartJakson("Male/Jakson");
+        GAFMovieClip clip = GameObject.Find("Jakson(Clone)").GetComponent<GAFMovieClip>();
+        var seen = new List<string>();
+        for (int i = 0; i < 30 * 60 && GameObject.Find("Jakson(Clone)") != null; i++)
+        {
+            if (seen.LastOrDefault() != clip.currentSequence.name) seen.Add(clip.currentSequence.name);
+            Assert.False(Game.Any("Stickman").activeSelf && i > 0);
+            Host.Frame(Game.Dt);
+        }
+        Assert.Equal(new[] { "Default", "Intro", "Main", "Loop", "Main", "End" }, seen);
+        AssertHandedBack(manager, "Jakson(Clone)");
+    }
+
+    [Fact]
+    public void MlgRunsOnItsAnimationEventsAndHandsBack()
+    {
+        IManager manager = Game.Start();
+        Play.StartJakson("Male/MLG");
+        Host.Frame(Game.Dt);
+        MLG_Anim mlg = Game.Find<MLG_Anim>("MLG(Clone)");
+        mlg.StartMlg();
+        Assert.False(Game.Any("Stickman").activeSelf);
+        Assert.True(Game.Find<AudioSource>("Main Camera").mute);
+        mlg.PlayDed();
+        mlg.PlayExplode();
+        mlg.HideObeyAndCrack();
+        Assert.True(mlg.Get("animDed") is GameObject ded && ded.activeSelf);
+        Assert.All(mlg._obey2, o => Assert.True(o.activeSelf));
+        Assert.False(mlg._obey.activeSelf || mlg._crack.activeSelf);
+        mlg.StopMlg();
+        AssertHandedBack(manager, "MLG(Clone)");
+    }
+
+    [Fact]
+    public void MafiaPiecesFollowTheFramesAndPoleDanceItsLight()
+    {
+        Game.Start();
+        Play.StartJakson("Male/Mafia");
+        Mafia mafia = Game.Find<Mafia>("Mafia(Clone)");
+        GAFMovieClip clip = mafia.GetComponent<GAFMovieClip>();
+        while (clip.currentFrameNumber != 345) Host.Frame(Game.Dt);
+        Assert.Equal(2, mafia.broken.Count(b => b.activeSelf));
+        while (clip.currentFrameNumber != 400) Host.Frame(Game.Dt);
+        Assert.All(mafia.broken, b => Assert.True(b.activeSelf));
+        while (clip.currentFrameNumber != 811) Host.Frame(Game.Dt);
+        Assert.All(mafia.broken, b => Assert.False(b.activeSelf));
+
+        Game.Start("GameFemale");
+        Play.StartJakson("Female/PoleDance");
+        PoleDance pole = Game.Find<PoleDance>("PoleDance(Clone)");
+        clip = pole.GetComponent<GAFMovieClip>();
+        while (clip.currentFrameNumber != 737) Host.Frame(Game.Dt);
+        Host.Frame(Game.Dt);
+        Assert.False(pole._light.activeSelf);
+        while (clip.currentFrameNumber != 300) Host.Frame(Game.Dt);
+        Host.Frame(Game.Dt);
+        Assert.True(pole._light.activeSelf);
+    }
+
+    [Fact]
+    public void UnwearReturnsToTheMenuOnATapAfterTwoLaughs()
+    {
+        Game.Start("GameFemale");
+        Play.StartJakson("Female/Unwear");
+        Game.Frames(2f);
+        Host.mouseButtons[0] = true;
+        Host.Frame(Game.Dt);
+        Host.mouseButtons[0] = false;
+        Game.Frames(2f);
+        Assert.Equal("GameFemale", Application.loadedLevelName);
+        Host.mouseButtons[0] = true;
+        Host.Frame(Game.Dt);
+        Assert.Equal("MainMenu", Application.loadedLevelName);
+    }
+
+    static void Press(string hand)
+    {
+        Host.mousePosition = Game.Find<Camera>("Main Camera").WorldToScreenPoint(Game.Any(hand).transform.position);
+        Host.mouseButtons[0] = true;
+        Host.Frame(Game.Dt);
+        Host.mouseButtons[0] = false;
+        Host.Frame(Game.Dt);
+    }
+
+    [Fact]
+    public void MatrixHandsRedShowsTheEffectBlueTheCutsceneButNotInBonus()
+    {
+        IManager manager = Game.Start();
+        Play.StartMatrix(Game.Any("MatrixChoice"));
+        Host.Frame(Game.Dt);
+        Press("HandRed");
+        Assert.True(Game.Any("MatrixEffect").activeSelf);
+
+        manager.bonusMode = true;
+        Press("HandBlue");
+        Assert.Null(GameObject.Find("Matrix(Clone)"));
+        manager.bonusMode = false;
+        Press("HandBlue");
+        Assert.Equal(-2f, GameObject.Find("Matrix(Clone)").transform.position.y);
+        Assert.True(manager.demoMode);
+    }
+}
