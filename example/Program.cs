@@ -15,12 +15,16 @@ public static class Program
         float seconds = args.Length > 1 ? float.Parse(args[1]) : 90f;
         UnityEngine.Random.InitState(1);
         Scenes.Register();
-        Host.LoadScene(scene);
-        Console.WriteLine("Scene " + Application.loadedLevelName);
+        Host.LoadScene("Preloader");
 
         int frame = 0;
+        string shown = null;
         Host.Run(seconds, 1f / 30f, () =>
         {
+            if (shown != Application.loadedLevelName) Console.WriteLine((frame / 30f).ToString("F1") + " s: scene " + (shown = Application.loadedLevelName));
+            User.OpenGame(scene);
+            GameObject loading = GameObject.Find("LoadText");
+            if (loading != null && loading.GetComponent<Text>().text != null) Console.WriteLine((frame / 30f).ToString("F1") + " s: " + loading.GetComponent<Text>().text);
             CountCollected();
             ShowTurbo(frame);
             User.Swipe(frame++);
@@ -63,9 +67,25 @@ public static class Program
     }
 }
 
-/// <summary>A player who swipes the banknote ten times a second: press, drag up, release.</summary>
+/// <summary>A player who taps through the menus into a game, then swipes the banknote ten times a
+/// second: press, drag up, release.</summary>
 public static class User
 {
+    static float next;
+    static string seen;
+
+    /// <summary>Half a second after each scene shows, taps Start in the preloader and the game's button in the menu.</summary>
+    public static void OpenGame(string scene)
+    {
+        if (seen != Application.loadedLevelName) { seen = Application.loadedLevelName; next = Time.time + 0.5f; }
+        string button = seen == "Preloader" ? "Start" : seen == "MainMenu" ? "Play " + scene : null;
+        GameObject go = button == null ? null : GameObject.Find(button);
+        if (go == null || GameObject.Find("Loading " + scene) != null || Time.time < next) return;
+        UnityEngine.EventSystems.ExecuteEvents.Execute<UnityEngine.EventSystems.IPointerClickHandler>(go,
+            new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current), UnityEngine.EventSystems.ExecuteEvents.pointerClickHandler);
+        Console.WriteLine("The user taps " + button);
+    }
+
     public static void Swipe(int frame)
     {
         GameObject note = GameObject.Find("Banknote");

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IO;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -23,7 +24,17 @@ public static class Game
         return Manager;
     }
 
-    public static IManager Manager { get { return GameObject.FindWithTag("MainCamera").GetComponent<IManager>(); } }
+    /// <summary>Starts a scene with the system language of the given culture.</summary>
+    public static IManager StartIn(string culture, string scene = "GameMale")
+    {
+        CultureInfo saved = CultureInfo.CurrentUICulture;
+        CultureInfo.CurrentUICulture = new CultureInfo(culture);
+        try { Start(scene); }
+        finally { CultureInfo.CurrentUICulture = saved; }
+        return Manager;
+    }
+
+    public static IManager Manager { get { return GameObject.FindWithTag("MainCamera")?.GetComponent<IManager>(); } }
 
     /// <summary>The scene's object of that name, active or not.</summary>
     public static GameObject Any(string name) { return Host.objects.Find(g => g.name == name); }

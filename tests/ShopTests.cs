@@ -1,4 +1,3 @@
-using System.Globalization;
 using System.Linq;
 using AppodealAds.Unity.Api;
 using UnityEngine;
@@ -116,10 +115,7 @@ public class ShopTests
     [Fact]
     public void PopupClosesResetsAndSchedulesTheReminderInTheSystemLanguage()
     {
-        CultureInfo culture = CultureInfo.CurrentUICulture;
-        CultureInfo.CurrentUICulture = new CultureInfo("de-DE");
-        try { Game.Start(); }
-        finally { CultureInfo.CurrentUICulture = culture; }
+        Game.StartIn("de-DE");
         Assert.Contains("Verdienen viel Geld!", LocalNotification.scheduled[1]);
 
         Popup popup = Game.Find<Popup>("Panel");

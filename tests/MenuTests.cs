@@ -1,0 +1,87 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class MenuTests
+{
+    [Fact]
+    public void TheMenuKeepsItsMusicTogglesAndSavesSettingsAndClearsThem()
+    {
+        Game.Start("Preloader");
+        Game.Click("Start");
+        Host.Frame(Game.Dt);
+        Assert.Equal("MainMenu", Application.loadedLevelName);
+        Assert.Single(GameObject.FindGameObjectsWithTag("Respawn"));
+        Assert.NotNull(Game.Any("Music"));
+
+        Game.Click("SettingsButton");
+        Host.Frame(Game.Dt);
+        Game.Click("SoundButton");
+        Game.Click("MusicButton");
+        Assert.Equal(0f, Game.Find<AudioSource>("Main Camera").volume);
+        Assert.Equal(0f, Game.Find<AudioSource>("Music").volume);
+        Assert.Equal("no sound", Game.Find<Image>("SoundButton").sprite.name);
+        Assert.Equal((0, 0), (PlayerPrefs.GetInt("_sound"), PlayerPrefs.GetInt("_music")));
+        Game.Find<WinMenu>("Settings").ClearSave();
+        Assert.False(PlayerPrefs.HasKey("_sound") || PlayerPrefs.HasKey("_music"));
+
+        Game.Click("Play GameMale");
+        Game.Frames(0.5f);
+        Assert.Equal("GameMale", Application.loadedLevelName);
+        Assert.Null(Game.Any("Music"));
+        Game.Any("Settings").SetActive(true);
+        Host.Frame(Game.Dt);
+        Game.Click("SoundButton");
+        Assert.Equal(0, Game.Manager._volSound);
+        Assert.Equal(0, PlayerPrefs.GetInt("_sound"));
+    }
+
+    [Fact]
+    public void TheLoadingScreenCountsUpAndLoadsTheGame()
+    {
+        Game.Start("MainMenu");
+        Game.Click("Play GameFemale");
+        var shown = new List<int>();
+        for (int i = 0; i < 30 && Application.loadedLevelName == "MainMenu"; i++)
+        {
+            Host.Frame(Game.Dt);
+            string text = GameObject.Find("LoadText")?.GetComponent<Text>().text;
+            if (text != null) shown.Add(int.Parse(text.Substring("Loading ".Length).TrimEnd('%')));
+        }
+        Assert.True(shown.Count > 3);
+        Assert.Equal(shown.OrderBy(n => n), shown);
+        Assert.True(shown.Last() > shown.First());
+        Assert.Equal("GameFemale", Application.loadedLevelName);
+    }
+
+    [Theory]
+    [InlineData("ru-RU", "Arial Cyr", 18, "Любая покупка отключает рекламу ")]
+    [InlineData("fr-FR", "Arial", 14, "Any purchase removes ads")]
+    [InlineData("es-ES", "Arial", 14, "¡Con cualquier compra eliminarás la publicidad!")]
+    public void LabelsTakeTheTextsFontAndSizeOfTheSystemLanguage(string culture, string font, int size, string purchaseText)
+    {
+        Game.StartIn(culture);
+        Localisation local = Game.Find<Localisation>("Main Camera");
+        Text car = Game.Find<Text>("LocalText Car");
+        Assert.Equal((local._txtProp1, font, FontStyle.Bold, size), (car.text, car.font.name, car.fontStyle, car.fontSize));
+        Assert.Equal(culture == "ru-RU" ? "Купить" : culture == "es-ES" ? "comprar" : "Buy", Game.Find<Text>("GreenBuy").text);
+        Assert.Equal(purchaseText, Game.Find<Text>("PurchaseSubText").text);
+        if (culture == "fr-FR") Assert.Equal("Auto", car.text);
+    }
+
+    [Fact]
+    public void AnalyticsStartsASessionAtLevelZeroAndLogsScreensAndItems()
+    {
+        Game.Start("Preloader");
+        Assert.Equal(new[] { "session start" }, Game.Analytics.hits);
+        Game.Start("MainMenu");
+        Assert.Equal(new[] { "screen Main Menu" }, Game.Analytics.hits);
+        Game.Start("GameFemale");
+        Assert.Equal("screen Female stick", Game.Analytics.hits[0]);
+        Game.Find<MainAnalytics>("GameController").BuyRealItems("t1", "Bag of money", "tap_500", "IAP", 2, 1);
+        Game.Find<MainAnalytics>("GameController").BuyAnimation("MLG");
+        Assert.Equal(new[] { "item t1 / Bag of money / tap_500 / IAP / 2 / 1", "event Animation Category / MLG / Default Description / 0" }, Game.Analytics.hits.Skip(1));
+    }
+}
