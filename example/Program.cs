@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 /// <summary>
@@ -74,6 +75,12 @@ public static class User
     static float next;
     static string seen;
 
+    /// <summary>A click on a UI object, as the event system gives it.</summary>
+    public static void Tap(GameObject go)
+    {
+        ExecuteEvents.Execute<IPointerClickHandler>(go, new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
+    }
+
     /// <summary>Half a second after each scene shows, taps Start in the preloader and the game's button in the menu.</summary>
     public static void OpenGame(string scene)
     {
@@ -81,16 +88,28 @@ public static class User
         string button = seen == "Preloader" ? "Start" : seen == "MainMenu" ? "Play " + scene : null;
         GameObject go = button == null ? null : GameObject.Find(button);
         if (go == null || GameObject.Find("Loading " + scene) != null || Time.time < next) return;
-        UnityEngine.EventSystems.ExecuteEvents.Execute<UnityEngine.EventSystems.IPointerClickHandler>(go,
-            new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current), UnityEngine.EventSystems.ExecuteEvents.pointerClickHandler);
+        Tap(go);
         Console.WriteLine("The user taps " + button);
     }
 
+    static float gameStart = -1f;
+    static bool rewarded;
+
+    /// <summary>Swipes, except from 50 s to 67 s into the game, when the user rests and then asks for a rewarded video.</summary>
     public static void Swipe(int frame)
     {
         GameObject note = GameObject.Find("Banknote");
         GameObject camera = GameObject.FindWithTag("MainCamera");
         if (note == null || camera == null) return;
+        if (gameStart < 0f) gameStart = Time.time;
+        float played = Time.time - gameStart;
+        if (played >= 50f && played < 67f) { Host.mouseButtons[0] = false; return; }
+        if (played >= 67f && !rewarded)
+        {
+            rewarded = true;
+            Console.WriteLine("The user taps the rewarded video button");
+            Tap(GameObject.Find("RewardButton"));
+        }
         Vector3 screen = camera.GetComponent<Camera>().WorldToScreenPoint(note.transform.position);
         int step = frame % 3;
         Host.mousePosition = new Vector3(screen.x, screen.y + (step == 1 ? 30f : 0f), 0f);

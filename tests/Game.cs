@@ -1,7 +1,6 @@
 using System.Globalization;
 using System.IO;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -49,11 +48,8 @@ public static class Game
 
     public static void Frames(float seconds) { Host.Run(seconds, Dt); }
 
-    /// <summary>A click on a UI object, as the event system gives it.</summary>
-    public static void Click(string name)
-    {
-        ExecuteEvents.Execute<IPointerClickHandler>(Any(name), new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
-    }
+    /// <summary>A click on the scene's UI object of that name.</summary>
+    public static void Click(string name) { User.Tap(Any(name)); }
 
     public static GoogleAnalyticsV3 Analytics { get { return GameObject.Find("GAv3").GetComponent<GoogleAnalyticsV3>(); } }
 }
