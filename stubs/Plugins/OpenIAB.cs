@@ -60,9 +60,8 @@ namespace OnePF
     public static class OpenIAB
     {
         static readonly HashSet<string> paid = new HashSet<string>();
-        static readonly Dictionary<string, string> skus = new Dictionary<string, string>();
-
-        public static void mapSku(string sku, string storeName, string storeSku) { skus[sku] = storeSku; }
+        /// <summary>The stand-in's store knows the game's SKUs by the same names, so there is nothing to map.</summary>
+        public static void mapSku(string sku, string storeName, string storeSku) { }
         public static void init(Options options) { OpenIABEventManager.BillingSupported(); }
 
         public static void queryInventory(string[] inAppSkus)
@@ -82,6 +81,6 @@ namespace OnePF
         /// <summary>For the tests alone: the store takes payment for this SKU.</summary>
         internal static void Pay(string sku) { paid.Add(sku); }
 
-        internal static void Reset() { paid.Clear(); skus.Clear(); OpenIABEventManager.Reset(); }
+        internal static void Reset() { paid.Clear(); OpenIABEventManager.Reset(); }
     }
 }
