@@ -7,7 +7,6 @@ using Xunit;
 
 public class CutsceneTests
 {
-    static PlayAnim Play { get { return Game.Find<PlayAnim>("PlayAnim"); } }
     static Animator TurboBar { get { return Game.Find<Animator>("TurboBar"); } }
 
     static void AssertHandedBack(IManager manager, string clone)
@@ -21,22 +20,40 @@ public class CutsceneTests
         Assert.Equal(Appodeal.INTERSTITIAL, Appodeal.shown.Last());
     }
 
-    [Fact]
-    public void StartJaksonClosesTheShopAndPutsTheCutsceneInPlaceOnce()
+    /// <summary>Starts the scene with the dance's price, the truck's ride at 500 already had, opens the dance tab
+    /// and taps the dance's button.</summary>
+    static IManager Dance(string scene, string button)
     {
-        IManager manager = Game.Start();
-        Animator panel = Game.Find<Animator>("Panel");
-        panel.SetBool("Open", true);
-        Play.StartJakson("Male/Jakson");
-        Assert.False(panel.GetBool("Open"));
+        IManager manager = Game.Start(scene);
+        if (scene == "GameMale") Game.Find<Male>("Stickman")._bonusTruck = true;
+        manager.score = Game.Find<ButtonBuy>(button)._sum;
+        Host.Frame(Game.Dt);
+        Game.Click("DanceTab");
+        Game.Click(button);
+        return manager;
+    }
+
+    [Fact]
+    public void ADanceClosesTheShopAndPutsItsCutsceneInPlaceOnceAndNotInBonus()
+    {
+        IManager manager = Dance("GameMale", "anim04");
+        Assert.False(Game.Find<Animator>("Panel").GetBool("Open2"));
         Assert.Equal(new[] { "TurboOn" }, TurboBar.triggers);
         Assert.Equal(-2f, GameObject.Find("Jakson(Clone)").transform.position.y);
         Assert.True(manager.demoMode);
-        Play.StartJakson("Male/Slot");
+        manager.score = 10000;
+        Game.Click("anim02");
         Assert.Null(GameObject.Find("Slot(Clone)"));
 
-        Game.Start();
-        Play.StartSaber("Male/Saber");
+        manager = Game.Start();
+        manager.score = 10000;
+        Host.Frame(Game.Dt);
+        Assert.True(manager.bonusMode);
+        Game.Click("anim02");
+        Assert.Null(GameObject.Find("Slot(Clone)"));
+        Assert.False(manager.demoMode);
+
+        Dance("GameMale", "anim05");
         Game.Frames(0.8f);
         Assert.Null(GameObject.Find("Saber(Clone)"));
         Game.Frames(0.4f);
@@ -44,21 +61,19 @@ public class CutsceneTests
     }
 
     [Theory]
-    [InlineData("GameMale", "Male/MLG", -0.5f, -1.26f)]
-    [InlineData("GameFemale", "Female/MLG2", 1.63f, -1.799f)]
-    public void TheMlgCutscenesHaveTheirOwnPlaces(string scene, string path, float x, float y)
+    [InlineData("GameMale", "anim03", "MLG", -0.5f, -1.26f)]
+    [InlineData("GameFemale", "female_anim03", "MLG2", 1.63f, -1.799f)]
+    public void TheMlgCutscenesHaveTheirOwnPlaces(string scene, string button, string name, float x, float y)
     {
-        Game.Start(scene);
-        Play.StartJakson(path);
-        Vector3 at = GameObject.Find(path.Substring(path.IndexOf('/') + 1) + "(Clone)").transform.position;
+        Dance(scene, button);
+        Vector3 at = GameObject.Find(name + "(Clone)").transform.position;
         Assert.Equal((x, y), (at.x, at.y));
     }
 
     [Fact]
     public void JaksonPlaysItsSequencesAndHandsBack()
     {
-        IManager manager = Game.Start();
-        Play.StartJakson("Male/Jakson");
+        IManager manager = Dance("GameMale", "anim04");
         GAFMovieClip clip = GameObject.Find("Jakson(Clone)").GetComponent<GAFMovieClip>();
         var seen = new List<string>();
         for (int i = 0; i < 30 * 60 && GameObject.Find("Jakson(Clone)") != null; i++)
@@ -74,8 +89,7 @@ public class CutsceneTests
     [Fact]
     public void MlgRunsOnItsAnimationEventsAndHandsBack()
     {
-        IManager manager = Game.Start();
-        Play.StartJakson("Male/MLG");
+        IManager manager = Dance("GameMale", "anim03");
         Host.Frame(Game.Dt);
         MLG_Anim mlg = Game.Find<MLG_Anim>("MLG(Clone)");
         mlg.StartMlg();
@@ -94,8 +108,7 @@ public class CutsceneTests
     [Fact]
     public void MafiaPiecesFollowTheFramesAndPoleDanceItsLight()
     {
-        Game.Start();
-        Play.StartJakson("Male/Mafia");
+        Dance("GameMale", "anim01");
         Mafia mafia = Game.Find<Mafia>("Mafia(Clone)");
         GAFMovieClip clip = mafia.GetComponent<GAFMovieClip>();
         while (clip.currentFrameNumber != 345) Host.Frame(Game.Dt);
@@ -105,8 +118,7 @@ public class CutsceneTests
         while (clip.currentFrameNumber != 811) Host.Frame(Game.Dt);
         Assert.All(mafia.broken, b => Assert.False(b.activeSelf));
 
-        Game.Start("GameFemale");
-        Play.StartJakson("Female/PoleDance");
+        Dance("GameFemale", "female_anim04");
         PoleDance pole = Game.Find<PoleDance>("PoleDance(Clone)");
         clip = pole.GetComponent<GAFMovieClip>();
         while (clip.currentFrameNumber != 737) Host.Frame(Game.Dt);
@@ -120,8 +132,7 @@ public class CutsceneTests
     [Fact]
     public void UnwearReturnsToTheMenuOnATapAfterTwoLaughs()
     {
-        Game.Start("GameFemale");
-        Play.StartJakson("Female/Unwear");
+        Dance("GameFemale", "female_anim05");
         Game.Frames(2f);
         Host.mouseButtons[0] = true;
         Host.Frame(Game.Dt);
@@ -145,8 +156,7 @@ public class CutsceneTests
     [Fact]
     public void MatrixHandsRedShowsTheEffectBlueTheCutsceneButNotInBonus()
     {
-        IManager manager = Game.Start();
-        Play.StartMatrix(Game.Any("MatrixChoice"));
+        IManager manager = Dance("GameMale", "anim06");
         Host.Frame(Game.Dt);
         Press("HandRed");
         Assert.True(Game.Any("MatrixEffect").activeSelf);

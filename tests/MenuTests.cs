@@ -10,32 +10,36 @@ public class MenuTests
     public void TheMenuKeepsItsMusicTogglesAndSavesSettingsAndClearsThem()
     {
         Game.Start("Preloader");
+        GameObject music = Game.Any("Music");
         Game.Click("Start");
         Host.Frame(Game.Dt);
         Assert.Equal("MainMenu", Application.loadedLevelName);
         Assert.Single(GameObject.FindGameObjectsWithTag("Respawn"));
-        Assert.NotNull(Game.Any("Music"));
+        Assert.Same(music, Game.Any("Music"));
 
+        Game.Click("SoundButton");
+        Assert.False(PlayerPrefs.HasKey("_sound"));
         Game.Click("SettingsButton");
         Host.Frame(Game.Dt);
         Game.Click("SoundButton");
         Game.Click("MusicButton");
         Assert.Equal(0f, Game.Find<AudioSource>("Main Camera").volume);
-        Assert.Equal(0f, Game.Find<AudioSource>("Music").volume);
+        Assert.Equal(0f, music.GetComponent<AudioSource>().volume);
         Assert.Equal("no sound", Game.Find<Image>("SoundButton").sprite.name);
+        Assert.True(PlayerPrefs.HasKey("_sound") && PlayerPrefs.HasKey("_music"));
         Assert.Equal((0, 0), (PlayerPrefs.GetInt("_sound"), PlayerPrefs.GetInt("_music")));
-        Game.Find<WinMenu>("Settings").ClearSave();
+        Game.Click("ClearSave");
         Assert.False(PlayerPrefs.HasKey("_sound") || PlayerPrefs.HasKey("_music"));
 
         Game.Click("Play GameMale");
         Game.Frames(0.5f);
         Assert.Equal("GameMale", Application.loadedLevelName);
         Assert.Null(Game.Any("Music"));
-        Game.Any("Settings").SetActive(true);
+        Game.Click("MenuButton");
         Host.Frame(Game.Dt);
         Game.Click("SoundButton");
         Assert.Equal(0, Game.Manager._volSound);
-        Assert.Equal(0, PlayerPrefs.GetInt("_sound"));
+        Assert.True(PlayerPrefs.HasKey("_sound"));
     }
 
     [Fact]
@@ -78,10 +82,11 @@ public class MenuTests
         Assert.Equal(new[] { "session start" }, Game.Analytics.hits);
         Game.Start("MainMenu");
         Assert.Equal(new[] { "screen Main Menu" }, Game.Analytics.hits);
-        Game.Start("GameFemale");
+        Game.Start("GameFemale").score = 100000;
         Assert.Equal("screen Female stick", Game.Analytics.hits[0]);
         Game.Find<MainAnalytics>("GameController").BuyRealItems("t1", "Bag of money", "tap_500", "IAP", 2, 1);
-        Game.Find<MainAnalytics>("GameController").BuyAnimation("MLG");
-        Assert.Equal(new[] { "item t1 / Bag of money / tap_500 / IAP / 2 / 1", "event Animation Category / MLG / Default Description / 0" }, Game.Analytics.hits.Skip(1));
+        Host.Frame(Game.Dt);
+        Game.Click("female_anim03");
+        Assert.Equal(new[] { "item t1 / Bag of money / tap_500 / IAP / 2 / 1", "event Animation Category / MLG2 / Default Description / 0" }, Game.Analytics.hits.Skip(1));
     }
 }

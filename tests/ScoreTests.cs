@@ -41,10 +41,18 @@ public class ScoreTests
         Assert.Contains("score_male=320", System.IO.File.ReadAllText(PlayerPrefs.path));
 
         manager.score = 350;
-        Game.Find<Popup>("Panel").GoMainMenu();
+        Game.Click("HomeButton");
         Host.Frame(Game.Dt);
         Assert.Equal(350, PlayerPrefs.GetInt("score_male"));
         Assert.Equal("MainMenu", Application.loadedLevelName);
         Assert.Equal(40, PlayerPrefs.GetInt("score_female"));
+
+        Host.LoadScene("GameFemale");
+        Host.Frame(Game.Dt);
+        Assert.Equal(40, Game.Manager.score);
+        Game.Manager.score = 70;
+        Game.Click("HomeButton");
+        Host.Frame(Game.Dt);
+        Assert.Equal((350, 70), (PlayerPrefs.GetInt("score_male"), PlayerPrefs.GetInt("score_female")));
     }
 }

@@ -61,49 +61,56 @@ public class ShopTests
         Assert.Equal(100, Game.Manager.score);
         Assert.Equal(local._txtLook, Game.Find<ButtonBuy>("anim01")._nameButton.text);
         Assert.True(Game.Find<AudioManager>("GameController")._audio.isPlaying);
+
+        Host.LoadScene("GameFemale");
+        Host.Frame(Game.Dt);
+        Assert.False(Game.Find<ButtonBuy>("female_anim01")._buy);
+        Assert.Equal(local._txtBuy, Game.Find<ButtonBuy>("female_anim01")._nameButton.text);
     }
 
     [Fact]
-    public void ThresholdsAreAnnouncedOnceUnlessBought()
+    public void ThresholdsAreAnnouncedOnceUnlessBoughtAndTheTabsClearTheBadges()
     {
         IManager manager = Game.Start();
         NotifyPush push = Game.Find<NotifyPush>("Main Camera");
         Popup popup = Game.Find<Popup>("Panel");
         push.prop01buy = true;
-        manager.score = 501;
+        manager.score = 2001;
         Game.Frames(0.5f);
-        Assert.Equal((1, 0), (push._addDance, push._addProp));
-        Assert.True(push._dance.activeSelf);
-        Assert.Equal("1", push._txtDance.text);
-        Assert.False(push._prop.activeSelf);
+        Assert.Equal((1, 1), (push._addDance, push._addProp));
+        Assert.True(push._dance.activeSelf && push._prop.activeSelf);
+        Assert.Equal(("1", "1"), (push._txtDance.text, push._txtProp.text));
         Assert.True(Game.Any("BuyList_btnAnim01").GetComponent<Button>().interactable);
-        Assert.Equal(1, popup._addDance);
+        Assert.Equal((2, 1), (popup._addDance, popup._addProp));
 
-        push.ResetDance();
+        Game.Click("DanceTab");
+        Game.Click("PropTab");
         Game.Frames(0.5f);
-        Assert.Equal(0, push._addDance);
-        Assert.False(push._dance.activeSelf);
-        Assert.Equal(1, popup._addDance);
+        Assert.Equal((0, 0), (push._addDance, push._addProp));
+        Assert.False(push._dance.activeSelf || push._prop.activeSelf);
+        Assert.Equal((2, 1), (popup._addDance, popup._addProp));
     }
 
     [Fact]
     public void BuyActionsShowTheItemCloseTheShopAndGrowProps()
     {
         IManager manager = Game.Start("GameFemale");
-        BuyTab tab = Game.Find<BuyTab>("Panel");
         Animator panel = Game.Find<Animator>("Panel");
-        panel.SetBool("Open", true);
-        tab.Buy(Game.Any("Heel"));
+        manager.score = 1100000000;
+        Host.Frame(Game.Dt);
+        Game.Click("PropTab");
+        Assert.True(panel.GetBool("Open"));
+        Game.Click("prop_Heel");
         Assert.True(Game.Any("Heel").activeSelf);
         Assert.False(panel.GetBool("Open"));
         Assert.True(Game.Find<AudioManager>("GameController")._audio.isPlaying);
 
-        tab.BuyHand(Game.Any("Hand"));
+        Game.Click("prop_Hand");
         Assert.Contains("Female", Game.Find<Animator>("Hand").triggers);
 
         manager.click = 6;
         Appodeal.shown.Clear();
-        tab.BuyProps(Game.Any("Octopus"));
+        Game.Click("prop_Octopus");
         Game.Frames(0.5f);
         Assert.True(Game.Any("Octopus").transform.localScale.x < 0.2f);
         Assert.Empty(Appodeal.shown);
@@ -119,18 +126,18 @@ public class ShopTests
         Assert.Contains("Verdienen viel Geld!", LocalNotification.scheduled[1]);
 
         Popup popup = Game.Find<Popup>("Panel");
-        popup.PopUpAnim("Open2");
+        Game.Click("DanceTab");
+        Assert.True(Game.Find<Animator>("Panel").GetBool("Open2"));
         Game.Any("Content1").GetComponent<RectTransform>().anchoredPosition = new Vector2(0f, 300f);
         popup._addDance = 2;
-        popup.ClosePopup();
+        Game.Click("CloseShop");
         Assert.False(Game.Find<Animator>("Panel").GetBool("Open2"));
         Assert.Equal(0f, Game.Any("Content1").GetComponent<RectTransform>().anchoredPosition.y);
         Assert.Equal((0, 0), (popup._addDance, popup._addProp));
         Assert.False(Game.Any("Panel1").activeSelf);
 
-        GameObject menu = Game.Any("But1");
-        popup.OpenMenu(menu);
-        Assert.False(menu.activeSelf);
+        Game.Click("MenuButton");
+        Assert.True(Game.Any("Settings").activeSelf);
         Assert.True(Game.Find<AudioSource>("GameController").isPlaying);
     }
 
@@ -146,7 +153,7 @@ public class ShopTests
         Assert.Equal(0f, hint.color.a);
         Assert.Equal(1, PlayerPrefs.GetInt("hand_helper"));
 
-        Game.Find<HandHelper>("HandHelper").Trigger2Show();
+        Game.Click("DanceTab");
         Assert.Contains("Trigger2", Game.Find<Animator>("HandHelper").triggers);
         Game.Find<HandHelper>("HandHelper").Trigger2();
         Host.LoadScene("GameFemale");

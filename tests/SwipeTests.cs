@@ -23,9 +23,12 @@ public class SwipeTests
         Game.Swipe();
         Assert.Equal(101, manager.score);
 
-        Game.Find<Animator>("Panel").SetBool("Open", true);
+        Game.Click("PropTab");
         Game.Swipe();
         Assert.Equal(101, manager.score);
         Assert.Equal(2, manager.click);
+        Game.Click("CloseShop");
+        Game.Swipe();
+        Assert.Equal(201, manager.score);
     }
 }

@@ -68,16 +68,15 @@ public class TurboTests
     public void TheThresholdIsSavedPerSceneAndReadBackAtStart()
     {
         IManager manager = Game.Start();
-        Game.Any("Panel2").SetActive(true);
+        manager.score = 2000;
         Host.Frame(Game.Dt);
-        Game.Find<ButtonBuy>("prop_Dog").ChangeBonusMode(5f);
+        Game.Click("prop_Dog");
         Assert.Equal(5f, manager._speedBonusMode);
-        Host.LoadScene("GameMale");
-        Host.Frame(Game.Dt);
-        Assert.Equal(5f, Game.Manager._speedBonusMode);
+        Assert.Equal(5, PlayerPrefs.GetInt("Speed_mode1"));
         Host.LoadScene("GameFemale");
         Host.Frame(Game.Dt);
         Assert.Equal(10f, Game.Manager._speedBonusMode);
+        Assert.Equal(7f, Game.Start("GameMale", ("Speed_mode1", 7))._speedBonusMode);
     }
 
     [Fact]
