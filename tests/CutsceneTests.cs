@@ -86,23 +86,39 @@ public class CutsceneTests
         AssertHandedBack(manager, "Jakson(Clone)");
     }
 
+    static void RunUntilGone(string clone)
+    {
+        for (int i = 0; i < 30 * 60 && GameObject.Find(clone) != null; i++) Host.Frame(Game.Dt);
+    }
+
     [Fact]
-    public void MlgRunsOnItsAnimationEventsAndHandsBack()
+    public void MlgRunsOnItsClipsEventsAndHandsBack()
     {
         IManager manager = Dance("GameMale", "anim03");
-        Host.Frame(Game.Dt);
+        Game.Frames(0.5f);
         MLG_Anim mlg = Game.Find<MLG_Anim>("MLG(Clone)");
-        mlg.StartMlg();
         Assert.False(Game.Any("Stickman").activeSelf);
         Assert.True(Game.Find<AudioSource>("Main Camera").mute);
-        mlg.PlayDed();
-        mlg.PlayExplode();
-        mlg.HideObeyAndCrack();
+        Game.Frames(4f);
         Assert.True(mlg.Get("animDed") is GameObject ded && ded.activeSelf);
         Assert.All(mlg._obey2, o => Assert.True(o.activeSelf));
         Assert.False(mlg._obey.activeSelf || mlg._crack.activeSelf);
-        mlg.StopMlg();
+        Assert.True(mlg._crack2[0].activeSelf);
+        RunUntilGone("MLG(Clone)");
         AssertHandedBack(manager, "MLG(Clone)");
+    }
+
+    [Theory]
+    [InlineData("female_anim03", "MLG2(Clone)")]
+    [InlineData("female_anim01", "Flirt(Clone)")]
+    public void FemaleCutscenesPlayToTheirEndByFramesAndHandBack(string button, string clone)
+    {
+        IManager manager = Dance("GameFemale", button);
+        Game.Frames(1f);
+        Assert.NotNull(GameObject.Find(clone));
+        Assert.False(Game.Any("Stickman").activeSelf);
+        RunUntilGone(clone);
+        AssertHandedBack(manager, clone);
     }
 
     [Fact]
@@ -157,7 +173,8 @@ public class CutsceneTests
     public void MatrixHandsRedShowsTheEffectBlueTheCutsceneButNotInBonus()
     {
         IManager manager = Dance("GameMale", "anim06");
-        Host.Frame(Game.Dt);
+        Game.Frames(1f);
+        Assert.Equal(new[] { "Matrix" }, Game.Find<Animator>("HandRed").triggers);
         Press("HandRed");
         Assert.True(Game.Any("MatrixEffect").activeSelf);
 
@@ -168,5 +185,7 @@ public class CutsceneTests
         Press("HandBlue");
         Assert.Equal(-2f, GameObject.Find("Matrix(Clone)").transform.position.y);
         Assert.True(manager.demoMode);
+        Game.Frames(4.1f);
+        Assert.Equal("MainMenu", Application.loadedLevelName);
     }
 }

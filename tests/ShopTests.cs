@@ -154,14 +154,16 @@ public class ShopTests
         Assert.Equal(1, PlayerPrefs.GetInt("hand_helper"));
 
         Game.Click("DanceTab");
-        Assert.Contains("Trigger2", Game.Find<Animator>("HandHelper").triggers);
-        Game.Find<HandHelper>("HandHelper").Trigger2();
+        Game.Frames(2.1f);
+        Assert.False(Game.Any("HandHelper").activeSelf);
         Host.LoadScene("GameFemale");
         Host.Frame(Game.Dt);
         Assert.False(Game.Any("HandHelper").activeSelf);
 
-        Game.Find<Hand>("Hand").ActivHand();
+        Game.Manager.score = 1000000000;
         Host.Frame(Game.Dt);
+        Game.Click("prop_Hand");
+        Game.Frames(1.1f);
         Assert.Equal("hand bought", Game.Find<SpriteRenderer>("Hand").sprite.name);
         Assert.All(GameObject.FindGameObjectsWithTag("Money"), m => Assert.Equal("note hand", m.GetComponent<MeshRenderer>().material.mainTexture.name));
     }

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's components that hold state: audio, Animator, renderers, art, TextMesh, Camera and 2D physics.
+// Stand-in for the Unity engine's components that hold state: audio, Animator (its clips' events only), renderers, art, TextMesh, Camera and 2D physics.
 using System.Collections.Generic;
 using UnityEngine.Rendering;
 
@@ -44,16 +44,59 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>Keeps the bools and the triggers set; no state machine runs.</summary>
+    /// <summary>An event of a state's clip: at its time the method is sent to the object's scripts, with its one argument.</summary>
+    public sealed class AnimationEvent
+    {
+        public string state;
+        public float time;
+        public string functionName;
+        public Object objectReferenceParameter;
+    }
+
+    /// <summary>
+    /// Keeps the bools and the triggers set. No state machine runs and nothing moves; a state plays only
+    /// its clip's events, which the scene builder gives. A trigger of a state's name enters it, and the
+    /// default state is entered each time the object becomes active.
+    /// </summary>
     public class Animator : Behaviour
     {
         Dictionary<string, bool> bools = new Dictionary<string, bool>();
         public List<string> triggers = new List<string>();
+        public string defaultState;
+        public AnimationEvent[] events = new AnimationEvent[0];
+        string state;
+        float stateTime, sent;
+        int entered;
+        bool playing;
 
         public void SetBool(string name, bool value) { bools[name] = value; }
         public bool GetBool(string name) { bool v; return bools.TryGetValue(name, out v) && v; }
-        public void SetTrigger(string name) { triggers.Add(name); }
+
+        public void SetTrigger(string name)
+        {
+            triggers.Add(name);
+            if (System.Array.Exists(events, e => e.state == name)) Enter(name);
+        }
+
         public void StopPlayback() { }
+
+        void Enter(string name) { state = name; stateTime = 0f; sent = -1f; playing = true; entered++; }
+
+        /// <summary>Runs a frame of the state: sends each event whose time has come, until the object goes.</summary>
+        internal void Advance(float dt)
+        {
+            if (!enabled || !gameObject.activeInHierarchy) { playing = false; return; }
+            if (!playing) Enter(defaultState);
+            stateTime += dt;
+            int entry = entered;
+            foreach (AnimationEvent e in events)
+            {
+                if (e.state != state || e.time <= sent || e.time > stateTime) continue;
+                Host.SendAll(gameObject, e.functionName, e.objectReferenceParameter);
+                if (entry != entered || destroyed || !gameObject.activeInHierarchy) return;
+            }
+            sent = stateTime;
+        }
     }
 
     public class Renderer : Component
