@@ -13,7 +13,7 @@ public static class Program
     public static void Main(string[] args)
     {
         string scene = args.Length > 0 ? args[0] : "GameMale";
-        float seconds = args.Length > 1 ? float.Parse(args[1]) : 90f;
+        float seconds = args.Length > 1 ? float.Parse(args[1]) : 135f;
         UnityEngine.Random.InitState(1);
         Scenes.Register();
         Host.LoadScene("Preloader");
@@ -27,7 +27,7 @@ public static class Program
             GameObject loading = GameObject.Find("LoadText");
             if (loading != null && loading.GetComponent<Text>().text != null) Console.WriteLine((frame / 30f).ToString("F1") + " s: " + loading.GetComponent<Text>().text);
             CountCollected();
-            ShowTurbo(frame);
+            ShowModes(frame);
             User.Swipe(frame++);
             if (frame % 30 == 0) Print(frame / 30);
         });
@@ -48,14 +48,27 @@ public static class Program
         }
     }
 
-    static bool turbo;
+    /// <summary>When each of what the screen shows began, while it shows.</summary>
+    static readonly Dictionary<string, float> showing = new Dictionary<string, float>();
 
-    static void ShowTurbo(int frame)
+    static void ShowModes(int frame)
     {
         GameObject camera = GameObject.FindWithTag("MainCamera");
-        if (camera == null || camera.GetComponent<IManager>() == null || camera.GetComponent<IManager>().bonusMode == turbo) return;
-        turbo = !turbo;
-        Console.WriteLine((frame / 30f).ToString("F1") + " s: " + (turbo ? "bonus mode on, the turbo bar is full" : "bonus mode off"));
+        IManager manager = camera == null ? null : camera.GetComponent<IManager>();
+        // Once the game screen shows its read-outs, that is once the scene has started.
+        if (manager == null || manager.perSecond.GetComponent<Text>().text == null) return;
+        Show(frame, "the turbo sweep", GameObject.Find("Packman") != null || GameObject.Find("Truck") != null);
+        Show(frame, "the truck's ride at 500", GameObject.Find("BonusTruck") != null);
+        Show(frame, "a dance cutscene", manager.demoMode);
+    }
+
+    static void Show(int frame, string what, bool now)
+    {
+        if (showing.ContainsKey(what) == now) return;
+        string time = (frame / 30f).ToString("F1") + " s: ";
+        if (now) { showing[what] = Time.time; Console.WriteLine(time + what + " starts"); return; }
+        Console.WriteLine(time + what + " ends after " + (Time.time - showing[what]).ToString("F1") + " s");
+        showing.Remove(what);
     }
 
     static void Print(int second)
@@ -93,9 +106,10 @@ public static class User
     }
 
     static float gameStart = -1f;
-    static bool rewarded;
+    static bool rewarded, danced;
 
-    /// <summary>Swipes, except from 50 s to 67 s into the game, when the user rests and then asks for a rewarded video.</summary>
+    /// <summary>Swipes, except from 50 s to 67 s into the game, when the user rests and then asks for a rewarded video;
+    /// at 70 s opens the shop's dance tab and buys the first dance.</summary>
     public static void Swipe(int frame)
     {
         GameObject note = GameObject.Find("Banknote");
@@ -109,6 +123,14 @@ public static class User
             rewarded = true;
             Console.WriteLine("The user taps the rewarded video button");
             Tap(GameObject.Find("RewardButton"));
+        }
+        if (played >= 70f && !danced)
+        {
+            danced = true;
+            string dance = Application.loadedLevelName == "GameMale" ? "anim01" : "female_anim01";
+            Console.WriteLine("The user taps the dance tab and the first dance, " + dance);
+            Tap(GameObject.Find("DanceTab"));
+            Tap(GameObject.Find(dance));
         }
         Vector3 screen = camera.GetComponent<Camera>().WorldToScreenPoint(note.transform.position);
         int step = frame % 3;

@@ -265,15 +265,15 @@ public class ButtonBuy : MonoBehaviour {
 			{
 				GameObject.FindWithTag("MainCamera").GetComponent<NotifyPush>().anim01buy = true;
 			}
-			if(_sum == 1000)
+			if(_sum == 10000)
 			{
 				GameObject.FindWithTag("MainCamera").GetComponent<NotifyPush>().anim02buy = true;
 			}
-			if(_sum == 10000)
+			if(_sum == 100000)
 			{
 				GameObject.FindWithTag("MainCamera").GetComponent<NotifyPush>().anim03buy = true;
 			}
-			if(_sum == 100000)
+			if(_sum == 1000000)
 			{
 				GameObject.FindWithTag("MainCamera").GetComponent<NotifyPush>().anim04buy = true;
 			}

@@ -89,6 +89,14 @@ public class ShopTests
         Assert.Equal((0, 0), (push._addDance, push._addProp));
         Assert.False(push._dance.activeSelf || push._prop.activeSelf);
         Assert.Equal((2, 1), (popup._addDance, popup._addProp));
+
+        manager.score = 10000;
+        Host.Frame(Game.Dt);
+        Game.Click("anim02");
+        Assert.Equal(1, push._addDance);
+        manager.score = 100000;
+        Host.Frame(Game.Dt);
+        Assert.Equal(2, push._addDance);
     }
 
     [Fact]

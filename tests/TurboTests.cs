@@ -101,11 +101,13 @@ public class TurboTests
     }
 
     [Fact]
-    public void PassingFiveHundredBringsTheTruckOnceThenTheCharacterBack()
+    public void PassingFiveHundredBringsTheTruckOnceThenTheCharacterBackOnItsLine()
     {
         IManager manager = Game.Start();
         GameObject player = GameObject.FindWithTag("Player");
         GameObject truck = Game.Any("BonusTruck");
+        player.GetComponent<Mechanic>().line = 1;
+        player.transform.position = new Vector3(-1.6f, -1.6f, 0f);
         manager.score = 501;
         Host.Frame(Game.Dt);
         Assert.True(truck.activeSelf);
@@ -118,5 +120,7 @@ public class TurboTests
         Assert.False(manager.bonusMode);
         Assert.Equal(0.009f, player.transform.localScale.x);
         Assert.True(player.GetComponent<Mechanic>().enabled);
+        Assert.Equal(1, player.GetComponent<Mechanic>().line);
+        Assert.Equal(-1.6f, player.transform.position.x, 3);
     }
 }

@@ -65,8 +65,6 @@ namespace GAF.Core
 
 				_mechanic.enabled=false;
 
-				// The line is captured at spawn time; the ride below runs only when it was 3 or
-				// more.
 				getLine=line;
 
 				_bonusTruck=true;
@@ -74,8 +72,6 @@ namespace GAF.Core
 
 			if(truck.activeSelf==true)
 			{
-				if(getLine>=3)
-				{
 					if(stateAnim==0)
 					{
 						// This is called every frame while in state 0; reaching the sequence's end
@@ -122,7 +118,7 @@ namespace GAF.Core
 						{
 							_movieTruck.setSequence("Jump_in",true);
 							stateAnim=2;
-							transform.position=new Vector3(-3.2f,-2.2f,0);
+							transform.position=new Vector3(step*(line-3),-2.2f,0);
 						}
 					}
 
@@ -142,7 +138,6 @@ namespace GAF.Core
 							truck.SetActive(false);
 						}
 					}
-				}
 			}
 		}
 
