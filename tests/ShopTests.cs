@@ -38,7 +38,8 @@ public class ShopTests
         Assert.False(Game.Any("prop_Dog").activeSelf);
         Assert.Equal(0, Game.Manager.score);
 
-        Game.Manager.OpenAllPurchase();
+        OnePF.OpenIAB.Pay("all_inclusive");
+        Game.Click("Purchase all_inclusive");
         Host.Frame(Game.Dt);
         Game.Click("prop_Brain");
         Assert.Equal(0, Game.Manager.score);

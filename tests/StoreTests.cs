@@ -39,11 +39,16 @@ public class StoreTests
         Host.Frame(Game.Dt);
         Assert.True(Game.Manager.sku_tap_100 && Game.Manager.sku_no_ads);
         Assert.False(Game.Manager.sku_tap_500);
+
+        manager = Game.Start("GameMale", ("sku_tap_100", 1), ("sku_tap_500", 1));
+        Assert.True(manager.sku_tap_100 && manager.sku_tap_500 && manager.sku_no_ads);
     }
 
     [Fact]
     public void AdsShowABannerInterstitialsWhenIdleAndAPaidRewardedVideo()
     {
+        Game.Start("GameFemale", ("sku_no_ads", 1));
+        Assert.Empty(Appodeal.shown);
         IManager manager = Game.Start("GameFemale");
         Assert.Equal(new[] { Appodeal.BANNER }, Appodeal.shown);
         Host.mouseButtons[0] = true;
