@@ -66,7 +66,6 @@ namespace UnityEngine
         public AnimationEvent[] events = new AnimationEvent[0];
         string state;
         float stateTime, sent;
-        int entered;
         bool playing;
 
         public void SetBool(string name, bool value) { bools[name] = value; }
@@ -80,21 +79,16 @@ namespace UnityEngine
 
         public void StopPlayback() { }
 
-        void Enter(string name) { state = name; stateTime = 0f; sent = -1f; playing = true; entered++; }
+        void Enter(string name) { state = name; stateTime = 0f; sent = -1f; playing = true; }
 
-        /// <summary>Runs a frame of the state: sends each event whose time has come, until the object goes.</summary>
+        /// <summary>Runs a frame of the state: sends each event whose time has come to the object's live scripts.</summary>
         internal void Advance(float dt)
         {
             if (!enabled || !gameObject.activeInHierarchy) { playing = false; return; }
             if (!playing) Enter(defaultState);
             stateTime += dt;
-            int entry = entered;
             foreach (AnimationEvent e in events)
-            {
-                if (e.state != state || e.time <= sent || e.time > stateTime) continue;
-                Host.SendAll(gameObject, e.functionName, e.objectReferenceParameter);
-                if (entry != entered || destroyed || !gameObject.activeInHierarchy) return;
-            }
+                if (e.state == state && e.time > sent && e.time <= stateTime) Host.SendAll(gameObject, e.functionName, e.objectReferenceParameter);
             sent = stateTime;
         }
     }
