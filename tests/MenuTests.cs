@@ -43,6 +43,30 @@ public class MenuTests
     }
 
     [Fact]
+    public void TheMenuCharacterCyclesItsIdlesTheSliderMovesTheFigureAndTheSpriteDrifts()
+    {
+        Game.Start("MainMenu");
+        GAF.Core.GAFMovieClip stickman = Game.Find<GAF.Core.GAFMovieClip>("MenuStickman");
+        var seen = new List<string> { stickman.currentSequence.name };
+        for (int i = 0; i < 30 * 20; i++)
+        {
+            Host.Frame(Game.Dt);
+            if (seen.Last() != stickman.currentSequence.name) seen.Add(stickman.currentSequence.name);
+        }
+        Assert.Equal(new[] { "Idle1", "Idle2", "Idle1", "Idle3", "Idle1", "Idle4", "Idle1" }, seen);
+
+        Transform figure = Game.Any("MenuFemale").transform, sprite = Game.Any("MenuSprite").transform;
+        float y = sprite.position.y;
+        foreach (float value in new[] { 1.5f, -2f })
+        {
+            Game.Find<Slider>("FemaleSlider").value = value;
+            Host.Frame(Game.Dt);
+            Assert.Equal(value, figure.position.x);
+        }
+        Assert.Equal(y + 2 * Game.Find<MoveSpr>("MenuSprite").speed, sprite.position.y, 5);
+    }
+
+    [Fact]
     public void TheLoadingScreenCountsUpAndLoadsTheGame()
     {
         Game.Start("MainMenu");
