@@ -53,8 +53,7 @@ public static class Program
 
     static void ShowModes(int frame)
     {
-        GameObject camera = GameObject.FindWithTag("MainCamera");
-        IManager manager = camera == null ? null : camera.GetComponent<IManager>();
+        IManager manager = Manager();
         // Once the game screen shows its read-outs, that is once the scene has started.
         if (manager == null || manager.perSecond.GetComponent<Text>().text == null) return;
         Show(frame, "the turbo sweep", GameObject.Find("Packman") != null || GameObject.Find("Truck") != null);
@@ -71,11 +70,17 @@ public static class Program
         showing.Remove(what);
     }
 
-    static void Print(int second)
+    /// <summary>The game scene's IManager, on its camera.</summary>
+    static IManager Manager()
     {
         GameObject camera = GameObject.FindWithTag("MainCamera");
-        if (camera == null || camera.GetComponent<IManager>() == null) return;
-        IManager manager = camera.GetComponent<IManager>();
+        return camera == null ? null : camera.GetComponent<IManager>();
+    }
+
+    static void Print(int second)
+    {
+        IManager manager = Manager();
+        if (manager == null) return;
         Console.WriteLine(second + " s: " + ((GameObject)manager.Get("_objScore")).GetComponent<Text>().text
             + "  " + manager.perSecond.GetComponent<Text>().text + "  bills collected: " + collected);
     }
@@ -105,6 +110,14 @@ public static class User
         Console.WriteLine("The user taps " + button);
     }
 
+    /// <summary>Where a world point shows on the screen: the main camera's ScreenToWorldPoint turned round,
+    /// at its 100 pixels a world unit.</summary>
+    public static Vector3 ScreenPoint(Vector3 world)
+    {
+        Vector3 corner = GameObject.FindWithTag("MainCamera").GetComponent<Camera>().ScreenToWorldPoint(Vector3.zero);
+        return new Vector3((world.x - corner.x) * 100f, (world.y - corner.y) * 100f, 0f);
+    }
+
     static float gameStart = -1f;
     static bool rewarded, danced;
 
@@ -113,8 +126,7 @@ public static class User
     public static void Swipe(int frame)
     {
         GameObject note = GameObject.Find("Banknote");
-        GameObject camera = GameObject.FindWithTag("MainCamera");
-        if (note == null || camera == null) return;
+        if (note == null) return;
         if (gameStart < 0f) gameStart = Time.time;
         float played = Time.time - gameStart;
         if (played >= 50f && played < 67f) { Host.mouseButtons[0] = false; return; }
@@ -132,7 +144,7 @@ public static class User
             Tap(GameObject.Find("DanceTab"));
             Tap(GameObject.Find(dance));
         }
-        Vector3 screen = camera.GetComponent<Camera>().WorldToScreenPoint(note.transform.position);
+        Vector3 screen = ScreenPoint(note.transform.position);
         int step = frame % 3;
         Host.mousePosition = new Vector3(screen.x, screen.y + (step == 1 ? 30f : 0f), 0f);
         Host.mouseButtons[0] = step < 2;

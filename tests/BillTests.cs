@@ -28,7 +28,7 @@ public class BillTests
         manager.AddBill();
         Bill bill = GameObject.FindGameObjectsWithTag("Kupyra").Select(b => b.GetComponent<Bill>()).Single(b => b.activ);
         GAFMovieClip clip = GameObject.FindWithTag("Player").GetComponent<GAFMovieClip>();
-        for (int i = 0; i < 30 * 40 && bill.activ; i++) Host.Frame(Game.Dt);
+        Game.While(() => bill.activ, 40f);
 
         Assert.False(bill.activ);
         Assert.Equal(-15f, bill.transform.position.y);

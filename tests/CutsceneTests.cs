@@ -86,11 +86,6 @@ public class CutsceneTests
         AssertHandedBack(manager, "Jakson(Clone)");
     }
 
-    static void RunUntilGone(string clone)
-    {
-        for (int i = 0; i < 30 * 60 && GameObject.Find(clone) != null; i++) Host.Frame(Game.Dt);
-    }
-
     [Fact]
     public void MlgRunsOnItsClipsEventsAndHandsBack()
     {
@@ -104,7 +99,7 @@ public class CutsceneTests
         Assert.All(mlg._obey2, o => Assert.True(o.activeSelf));
         Assert.False(mlg._obey.activeSelf || mlg._crack.activeSelf);
         Assert.True(mlg._crack2[0].activeSelf);
-        RunUntilGone("MLG(Clone)");
+        Game.While(() => GameObject.Find("MLG(Clone)") != null, 60f);
         AssertHandedBack(manager, "MLG(Clone)");
     }
 
@@ -117,7 +112,7 @@ public class CutsceneTests
         Game.Frames(1f);
         Assert.NotNull(GameObject.Find(clone));
         Assert.False(Game.Any("Stickman").activeSelf);
-        RunUntilGone(clone);
+        Game.While(() => GameObject.Find(clone) != null, 60f);
         AssertHandedBack(manager, clone);
     }
 
@@ -162,7 +157,7 @@ public class CutsceneTests
 
     static void Press(string hand)
     {
-        Host.mousePosition = Game.Find<Camera>("Main Camera").WorldToScreenPoint(Game.Any(hand).transform.position);
+        Host.mousePosition = User.ScreenPoint(Game.Any(hand).transform.position);
         Host.mouseButtons[0] = true;
         Host.Frame(Game.Dt);
         Host.mouseButtons[0] = false;

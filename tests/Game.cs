@@ -48,6 +48,12 @@ public static class Game
 
     public static void Frames(float seconds) { Host.Run(seconds, Dt); }
 
+    /// <summary>Runs frames while the condition holds, for at most the given seconds.</summary>
+    public static void While(System.Func<bool> condition, float seconds)
+    {
+        for (int i = 0; i < seconds / Dt && condition(); i++) Host.Frame(Dt);
+    }
+
     /// <summary>A click on the scene's UI object of that name.</summary>
     public static void Click(string name) { User.Tap(Any(name)); }
 

@@ -19,11 +19,6 @@ public class TurboTests
         return progress;
     }
 
-    static void RunUntilTurboEnds(IManager manager)
-    {
-        for (int i = 0; i < 30 * 30 && manager.bonusMode; i++) Host.Frame(Game.Dt);
-    }
-
     [Fact]
     public void FastTapsFillTheBarAndPackmanSweepsThenHandsBack()
     {
@@ -35,7 +30,7 @@ public class TurboTests
         Assert.False(player.activeSelf);
         Assert.Equal(mechanic.line, packman.getLine);
 
-        RunUntilTurboEnds(manager);
+        Game.While(() => manager.bonusMode, 30f);
         Assert.False(manager.bonusMode);
         Assert.True(player.activeSelf);
         Assert.False(packman.gameObject.activeSelf);
@@ -52,13 +47,13 @@ public class TurboTests
         Bill bill = GameObject.FindGameObjectsWithTag("Kupyra")[0].GetComponent<Bill>();
         bill.activ = true;
         bill.transform.position = new Vector3(0f, -2.2f, 5f);
-        for (int i = 0; i < 30 * 20 && bill.activ; i++) Host.Frame(Game.Dt);
+        Game.While(() => bill.activ, 20f);
         Assert.False(bill.activ);
         Assert.True(manager.bonusMode);
         Assert.NotNull(bill.GetComponent<Rigidbody2D>());
         Assert.Equal(-15f, bill.transform.position.y);
 
-        RunUntilTurboEnds(manager);
+        Game.While(() => manager.bonusMode, 30f);
         Assert.False(manager.bonusMode);
         Assert.True(GameObject.FindWithTag("Player").activeSelf);
         Assert.Equal(Game.Any("Truck").GetComponent<Truck>().line, GameObject.FindWithTag("Player").GetComponent<Mechanic>().line);
@@ -115,7 +110,7 @@ public class TurboTests
         Assert.Equal(0f, player.transform.localScale.x);
         Assert.False(player.GetComponent<Mechanic>().enabled);
 
-        for (int i = 0; i < 30 * 40 && truck.activeSelf; i++) Host.Frame(Game.Dt);
+        Game.While(() => truck.activeSelf, 40f);
         Assert.False(truck.activeSelf);
         Assert.False(manager.bonusMode);
         Assert.Equal(0.009f, player.transform.localScale.x);

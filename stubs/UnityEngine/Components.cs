@@ -130,12 +130,6 @@ namespace UnityEngine
             Vector3 c = transform.position;
             return new Vector3(c.x + (p.x - 400f) / 100f, c.y + (p.y - 240f) / 100f, c.z + p.z);
         }
-
-        public Vector3 WorldToScreenPoint(Vector3 p)
-        {
-            Vector3 c = transform.position;
-            return new Vector3(400f + (p.x - c.x) * 100f, 240f + (p.y - c.y) * 100f, p.z - c.z);
-        }
     }
 
     public class Rigidbody2D : Component
