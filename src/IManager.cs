@@ -525,8 +525,8 @@ public class IManager : MonoBehaviour
 		public void ScoreChange ()
 		{
 				if (!bonusMode) {
-						// Outside bonus, tap 500 wins over tap 100; inside bonus, tap 100 is
-						// checked first and the base is 10 instead of 1.
+						// Tap 500 wins over tap 100, inside bonus as well; inside bonus the
+						// base is 10 instead of 1.
 						if (sku_tap_100 && !sku_tap_500) {
 								score += 100;
 						} else if (sku_tap_500 & !sku_tap_100) {
@@ -537,7 +537,7 @@ public class IManager : MonoBehaviour
 								score++;
 						}
 				} else {
-						if (sku_tap_100) {
+						if (sku_tap_100 && !sku_tap_500) {
 								score += 100;
 						} else if (sku_tap_500) {
 								score += 500;

@@ -63,9 +63,9 @@ public class PlusScore : MonoBehaviour {
 				_mode4.SetActive(false);
 			}
 		}
-		// In bonus mode the 100 boost wins over the 500 one. With neither boost, mode2 shows.
+		// In bonus mode too the 500 boost wins over the 100 one. With neither boost, mode2 shows.
 		if(_iManager.bonusMode){
-			if(_iManager.sku_tap_100){//mode 3
+			if(_iManager.sku_tap_100 && !_iManager.sku_tap_500){//mode 3
 				_mode1.SetActive(false);
 				_mode2.SetActive(false);
 				_mode3.SetActive(true);

@@ -30,5 +30,12 @@ public class SwipeTests
         Game.Click("CloseShop");
         Game.Swipe();
         Assert.Equal(201, manager.score);
+
+        manager.sku_tap_500 = true;
+        manager.bonusMode = true;
+        Game.Swipe();
+        Host.Frame(Game.Dt);
+        Assert.Equal(701, manager.score);
+        Assert.Contains(GameObject.FindGameObjectsWithTag("Score"), p => p.GetComponent<PlusScore>().follow && p.GetComponent<PlusScore>()._mode4.activeSelf);
     }
 }
