@@ -34,7 +34,6 @@ public class SwipeTests
         manager.sku_tap_500 = true;
         manager.bonusMode = true;
         Game.Swipe();
-        Host.Frame(Game.Dt);
         Assert.Equal(701, manager.score);
         Assert.Contains(GameObject.FindGameObjectsWithTag("Score"), p => p.GetComponent<PlusScore>().follow && p.GetComponent<PlusScore>()._mode4.activeSelf);
     }
