@@ -159,9 +159,9 @@ public class IManager : MonoBehaviour
 				}
 
 				if (!sku_no_ads) {
-						Appodeal.initialize (appKey, 17);
-						Appodeal.initialize (appKey, 128);
-						Appodeal.show (16);
+						Appodeal.initialize (appKey, Appodeal.INTERSTITIAL | Appodeal.BANNER_TOP);
+						Appodeal.initialize (appKey, Appodeal.REWARDED_VIDEO);
+						Appodeal.show (Appodeal.BANNER_TOP);
 				}
 
 				if (PlayerPrefs.HasKey ("_music")) {
@@ -219,7 +219,7 @@ public class IManager : MonoBehaviour
 		public void ShowAdsInterstitial ()
 		{
 				if (!sku_no_ads) {
-						Appodeal.show (1);
+						Appodeal.show (Appodeal.INTERSTITIAL);
 				}
 		}
 

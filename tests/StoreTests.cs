@@ -50,16 +50,16 @@ public class StoreTests
         Game.Start("GameFemale", ("sku_no_ads", 1));
         Assert.Empty(Appodeal.shown);
         IManager manager = Game.Start("GameFemale");
-        Assert.Equal(new[] { Appodeal.BANNER }, Appodeal.shown);
+        Assert.Equal(new[] { Appodeal.BANNER_TOP }, Appodeal.shown);
         Host.mouseButtons[0] = true;
         Game.Frames(16f);
         Host.mouseButtons[0] = false;
         manager.demoMode = true;
         Game.Frames(16f);
         manager.demoMode = false;
-        Assert.Equal(new[] { Appodeal.BANNER }, Appodeal.shown);
+        Assert.Equal(new[] { Appodeal.BANNER_TOP }, Appodeal.shown);
         Game.Frames(15.1f);
-        Assert.Equal(new[] { Appodeal.BANNER, Appodeal.INTERSTITIAL }, Appodeal.shown);
+        Assert.Equal(new[] { Appodeal.BANNER_TOP, Appodeal.INTERSTITIAL }, Appodeal.shown);
         Assert.Contains("event Event / Show ads 20 sec / Default Description / 0", Game.Analytics.hits);
 
         Game.Click("RewardButton");

@@ -7,7 +7,7 @@ namespace AppodealAds.Unity.Api
     public static class Appodeal
     {
         public const int INTERSTITIAL = 1;
-        public const int BANNER = 16;
+        public const int BANNER_TOP = 16;
         public const int REWARDED_VIDEO = 128;
 
         static int initialized;
@@ -24,7 +24,7 @@ namespace AppodealAds.Unity.Api
             int types = adTypes & initialized;
             if (types == 0) return false;
             shown.Add(types);
-            UnityEngine.Debug.Log("Ad shown: " + (types == BANNER ? "banner" : types == INTERSTITIAL ? "interstitial" : types == REWARDED_VIDEO ? "rewarded video" : "types " + types));
+            UnityEngine.Debug.Log("Ad shown: " + (types == BANNER_TOP ? "banner" : types == INTERSTITIAL ? "interstitial" : types == REWARDED_VIDEO ? "rewarded video" : "types " + types));
             if ((types & REWARDED_VIDEO) != 0 && rewardedListener != null)
             {
                 rewardedListener.onRewardedVideoShown();
