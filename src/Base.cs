@@ -33,7 +33,7 @@ public class Base : MonoBehaviour {
 		_audio = GetComponent<AudioSource>(); //глобальный звук
 		money = GameObject.FindGameObjectsWithTag("Money"); //отсылка к очкам, отлипающим от банкноты при клике игрока
 		popUpScore = GameObject.FindGameObjectsWithTag("Score");
-		_camera = GameObject.FindGameObjectWithTag("MainCamera").gameObject.GetComponent<Camera>();
+		_camera = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<Camera>();
 		_startRot = new Vector3(this.transform.position.x,this.transform.position.y,Random.Range(80,120)); //угол 
 		_resp = this.transform.position; //заполняем вектор для респавна банкноты
 		_iManager = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<IManager>();
@@ -41,7 +41,7 @@ public class Base : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		_audio.volume = (float)_iManager._volSound;
+		_audio.volume = _iManager._volSound;
 		// Checked every frame, so releasing away from the note still ends the drag.
 		if(Input.GetMouseButtonUp(0)) currBanknota = null; //если отпустили мышку, то перестаём перетаскивать банкноту
 	}

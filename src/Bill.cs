@@ -25,7 +25,7 @@ public class Bill : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		speed2 = 1f;
-		_iManager = GameObject.FindWithTag("MainCamera").gameObject.GetComponent<IManager>();
+		_iManager = GameObject.FindWithTag("MainCamera").GetComponent<IManager>();
 		// Float Range, so 0.25 to 0.5. speed2 is 1, or 1.5 with the bonus material.
 		speed = Random.Range(0.25f,0.5f); //скорость
 		vector = Random.Range(0,3); //направление
@@ -102,7 +102,7 @@ public class Bill : MonoBehaviour {
 
 			if(_go == null)
 			{
-				_go = (GameObject)Instantiate(popupScore, this.transform.position, this.transform.rotation); //свободных ящиков нет, создаём новый
+				_go = Instantiate(popupScore, this.transform.position, this.transform.rotation); //свободных ящиков нет, создаём новый
 				// Only newly created icons destroy themselves after 1.5 s; reused icons persist.
 				Destroy (_go, 1.5f);
 			}

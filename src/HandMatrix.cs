@@ -56,7 +56,7 @@ public class HandMatrix : MonoBehaviour {
 
 				GameObject.FindWithTag("TurboBar").GetComponent<Animator>().SetTrigger("TurboOn");
 
-				GameObject g = Instantiate(_prefab) as GameObject;
+				GameObject g = Instantiate(_prefab);
 				g.transform.position = new Vector3(0,-2,0);
 				_iManager.demoMode = true;
 			}

@@ -155,7 +155,7 @@ public class IManager : MonoBehaviour
 				}
 
 				if (PlayerPrefs.HasKey ("_sound")) {
-						_audio.volume = (float)PlayerPrefs.GetInt ("_sound");
+						_audio.volume = PlayerPrefs.GetInt ("_sound");
 				}
 
 				if (!sku_no_ads) {
@@ -252,7 +252,7 @@ public class IManager : MonoBehaviour
 				}
 
 
-				_audio.volume = (float)_volMusic;
+				_audio.volume = _volMusic;
 
 				if (bonusMode) {
 						TimerForSpeed.SetActive (false);
@@ -474,8 +474,8 @@ public class IManager : MonoBehaviour
 						}
 				}
 				if (kupyra == null) {
-						kupyra = Instantiate (bills [rnd]) as GameObject;
-						Destroy (kupyra.gameObject, 2f);
+						kupyra = Instantiate (bills [rnd]);
+						Destroy (kupyra, 2f);
 				}
 
 				if (kupyra.GetComponent<Bill> () != null) {

@@ -53,7 +53,7 @@ public class MLG_Anim : MonoBehaviour {
 		// silent or full volume when the value is 0 or 1.
 		_volMusic = _iManager._volMusic;
 
-		_audio.volume = (float)_volMusic;
+		_audio.volume = _volMusic;
 
 	}
 

@@ -30,9 +30,9 @@ public class Money : MonoBehaviour {
 
 	// Use this for initialization
 	void Start() {
-		_iManager = GameObject.FindGameObjectWithTag("MainCamera").gameObject.GetComponent<IManager>();
+		_iManager = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<IManager>();
 		_startRot = new Vector3 (transform.eulerAngles.x, transform.eulerAngles.y, Random.Range (80, 120));
-		_camera = GameObject.FindGameObjectWithTag ("MainCamera").gameObject.GetComponent<Camera> ();
+		_camera = GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<Camera> ();
 		_resp = gameObject.transform.position;
 		transform.eulerAngles = _startRot;
 	}

@@ -62,7 +62,7 @@ public class PlayAnim : MonoBehaviour {
 			go.SetActive(true);
 			StartCoroutine("FlashScreen");
 			GameObject.FindGameObjectWithTag("TurboBar").GetComponent<Animator>().SetTrigger("TurboOn");
-			GameObject _bgEndLevel  = (GameObject) Instantiate(_backGround);
+			GameObject _bgEndLevel  = Instantiate(_backGround);
 
 			// The two MLG cutscenes each have their own offset, and every other cutscene sits at
 			// (0, -2, 0).

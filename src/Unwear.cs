@@ -29,7 +29,7 @@ public class Unwear : MonoBehaviour
 	void Update () 
 	{
 		// The volume follows the manager's music setting every frame.
-		_audio.volume=(float)_iManager._volMusic;
+		_audio.volume=_iManager._volMusic;
 
 		if(_animState==0)
 		{

@@ -22,10 +22,10 @@ public class WinMenu : MonoBehaviour {
 		_music = true;
 
 		if(PlayerPrefs.HasKey("_sound")){
-			_sound = (PlayerPrefs.GetInt("_sound") == 1)?true:false; 
+			_sound = PlayerPrefs.GetInt("_sound") == 1; 
 		}
 		if(PlayerPrefs.HasKey("_music")){ 
-			_music = (PlayerPrefs.GetInt("_music") == 1)?true:false;
+			_music = PlayerPrefs.GetInt("_music") == 1;
 		}
 
 		// If the camera has an IManager, volumes go to it. Otherwise they are set directly on the

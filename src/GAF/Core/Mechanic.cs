@@ -70,7 +70,7 @@ namespace GAF.Core
 		private void Start()
 		{
 			_audio = GetComponent<AudioSource> ();
-			_iManager = GameObject.FindWithTag ("MainCamera").gameObject.GetComponent <IManager>();
+			_iManager = GameObject.FindWithTag ("MainCamera").GetComponent <IManager>();
 
 			_movieClip = this.gameObject.GetComponent<GAFMovieClip>();
 
@@ -86,7 +86,7 @@ namespace GAF.Core
 		private void Update() 
 		{
 
-			_audio.volume = (float)_iManager._volSound;
+			_audio.volume = _iManager._volSound;
 
 			if (!_getMoney && !_turbo)
 			{
