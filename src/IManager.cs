@@ -65,19 +65,19 @@ public class IManager : MonoBehaviour
 		public bool demoMode;
 		public bool bonusMode;
 		/// <summary>
-		/// Tap rate from the gap between the last two calls: taps 0.2 s apart give w = 5. Two calls
+		/// Tap rate from the gap between the last two calls: taps 0.2 s apart give 5. Two calls
 		/// in the same frame divide by zero and give Infinity.
 		/// </summary>
 		public void TapScan ()
 		{
 				_tmpTap1 = Time.time;
-				w = 1 / (_tmpTap1 - _tmpTap2);
+				tapRate = 1 / (_tmpTap1 - _tmpTap2);
 				_tmpTap2 = _tmpTap1;
 		}
 
 		private float _tmrBonus;
-		private float x, y, z;
-		public float w;
+		private float _tmrTapRate, _lastClick;
+		public float tapRate;
 		public string u;
 		public int click;
 		private string _strMoney;
@@ -302,7 +302,7 @@ public class IManager : MonoBehaviour
 
 						// Above the threshold the bar fills at 12.5 per second, about 8 s from 0
 						// to 100; dropping below before 99 resets it to 0.
-						if (w >= _speedBonusMode) {
+						if (tapRate >= _speedBonusMode) {
 								if (!scScale) {
 										StartCoroutine ("ScoreScale");
 								}
@@ -317,7 +317,7 @@ public class IManager : MonoBehaviour
 										_mechanic._turbo = true;
 								}
 						} else {
-								if (w < _speedBonusMode) {
+								if (tapRate < _speedBonusMode) {
 										_valueProgress = 0f;
 										scScale = false;
 								}
@@ -347,17 +347,17 @@ public class IManager : MonoBehaviour
 						}
 
 				}
-				// Once a second w is overwritten by clicks counted since the last sample,
+				// Once a second tapRate is overwritten by clicks counted since the last sample,
 				// replacing the TapScan rate.
-				x += 1 * Time.deltaTime;
-				if (x > 1f) {
-						w = click - y;
-						y = click;
-						x = 0f;
+				_tmrTapRate += 1 * Time.deltaTime;
+				if (_tmrTapRate > 1f) {
+						tapRate = click - _lastClick;
+						_lastClick = click;
+						_tmrTapRate = 0f;
 				}
 
-				// The displayed per-second value moves one step per frame toward w.
-				int sec = (int)w;
+				// The displayed per-second value moves one step per frame toward tapRate.
+				int sec = (int)tapRate;
 				if (_perSec_tmp < sec) {
 						_perSec_tmp++;
 				} else {

@@ -28,7 +28,7 @@ public class MLG_Anim : MonoBehaviour {
 	public GameObject _glass2;
 	public GameObject[] _crack2;
 	
-	private int hz;
+	private int _hideCount;
 
 	private int _volMusic;
 
@@ -167,7 +167,7 @@ public class MLG_Anim : MonoBehaviour {
 
 	public void HideObeyAndCrack(){
 
-		hz++;
+		_hideCount++;
 
 		for(int i =0; i < _obey2.Length; i++){
 

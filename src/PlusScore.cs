@@ -8,7 +8,7 @@ public class PlusScore : MonoBehaviour {
 	public float _count;
 	public int vector;
 	private float speed;
-	private TextMesh _color;
+	private TextMesh _textMesh;
 	private float _alpha;
 	public bool follow;
 	private IManager _iManager;
@@ -20,7 +20,7 @@ public class PlusScore : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		_iManager = GameObject.FindWithTag("MainCamera").GetComponent<IManager>();
-		_color = gameObject.GetComponent<TextMesh>();
+		_textMesh = gameObject.GetComponent<TextMesh>();
 		speed = Random.Range(0.5f,1f);
 		// vector sets the drift: 0 goes straight up, 1 drifts right (subtracting Vector3.left adds
 		// x), 2 drifts left.
@@ -94,7 +94,7 @@ public class PlusScore : MonoBehaviour {
 		if(_alpha < 0){
 			RestartObj();
 		}
-		_color.color = new Color(1,1,1,_alpha);
+		_textMesh.color = new Color(1,1,1,_alpha);
 		// _numbers must hold at least four sprite renderers.
 		_numbers[0].GetComponent<SpriteRenderer>().color = new Color(0.25f,0.6f,0.26f,_alpha);
 		_numbers[1].GetComponent<SpriteRenderer>().color = new Color(0.25f,0.6f,0.26f,_alpha);

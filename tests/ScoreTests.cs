@@ -22,8 +22,8 @@ public class ScoreTests
             shown.Add(manager.perSecond.GetComponent<Text>().text);
         }
         string[] steps = shown.Distinct().ToArray();
-        Assert.True(manager.w >= 10f);
-        Assert.Equal(Enumerable.Range(0, (int)manager.w + 1).Select(n => "$ " + n + "/ sec."), steps);
+        Assert.True(manager.tapRate >= 10f);
+        Assert.Equal(Enumerable.Range(0, (int)manager.tapRate + 1).Select(n => "$ " + n + "/ sec."), steps);
         Assert.Equal(0.57f * manager._valueProgress, ((GameObject)manager.Get("bar01")).GetComponent<RectTransform>().sizeDelta.x, 3);
         Assert.Equal("" + (8 - (int)(manager._valueProgress * 0.08f)), manager.TimerForSpeed.GetComponent<Text>().text);
     }

@@ -16,7 +16,7 @@ public class Packman : MonoBehaviour {
 		int turn;
 		public float speed;
 		float step = .8f;
-		int vectTruck =1;
+		int vectPackman =1;
 
 		int orient = 1;
 		// Use this for initialization
@@ -87,13 +87,13 @@ public class Packman : MonoBehaviour {
 				}
 				if(orient == 1){
 					// Moves step * speed per frame, not per second.
-					transform.Translate(step * speed * vectTruck,0,0);
+					transform.Translate(step * speed * vectPackman,0,0);
 				}
 				if(orient == -1){
-					if(vectTruck == 1){
+					if(vectPackman == 1){
 						transform.Translate(-step * speed,0,0);
 					}
-					if(vectTruck == -1){
+					if(vectPackman == -1){
 						transform.Translate(step * speed,0,0);
 					}
 				}
@@ -102,13 +102,13 @@ public class Packman : MonoBehaviour {
 				if(transform.position.x < -2.4f){
 					if(orient == 1){
 						transform.localScale = new Vector3(-1*scale2 ,scale2 , 1);
-						vectTruck = 1;
+						vectPackman = 1;
 						turn ++;
 						line =0;
 					}
 					if(orient == -1){
 						transform.localScale = new Vector3(-1*scale2 ,scale2 , 1);
-						vectTruck = -1;
+						vectPackman = -1;
 						turn ++;
 						line =0;
 					}
@@ -116,13 +116,13 @@ public class Packman : MonoBehaviour {
 				if(transform.position.x > 2.4f){
 					if(orient == 1){
 						transform.localScale = new Vector3(scale2 ,scale2 , 1);
-						vectTruck = -1;
+						vectPackman = -1;
 						turn ++;
 						line =6;
 					}
 					if(orient == -1){
 						transform.localScale = new Vector3(scale2 ,scale2 , 1);
-						vectTruck = 1;
+						vectPackman = 1;
 						turn ++;
 						line =6;
 					}
@@ -130,7 +130,7 @@ public class Packman : MonoBehaviour {
 				}
 				// Six edge turns end the sweep.
 				if(turn == 6){
-					vectTruck = 1;
+					vectPackman = 1;
 					stateAnim = 2;
 				}
 			}
@@ -156,7 +156,7 @@ public class Packman : MonoBehaviour {
 					}
 					turn = 0;
 					stateAnim = 0;
-					vectTruck = 1;
+					vectPackman = 1;
 				_iManager.StopTurbo();
 				}
 			}
@@ -175,12 +175,12 @@ public class Packman : MonoBehaviour {
 				float kY = kt.transform.position.y;
 
 				if(kY < -.2f){
-					if(vectTruck == -1){
+					if(vectPackman == -1){
 						if(kX > packX -1 && kX < packX + 1){
 							kt.GetComponent<Bill>().DestroyBill();
 						}
 					}
-					if(vectTruck == 1){
+					if(vectPackman == 1){
 						if(kX > packX -1 && kX < packX + 1){
 							kt.GetComponent<Bill>().DestroyBill();
 						}
