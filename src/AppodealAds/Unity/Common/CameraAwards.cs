@@ -25,7 +25,7 @@ namespace AppodealAds.Unity.Common
             _iManager = GameObject.FindWithTag("MainCamera").GetComponent<IManager>();
             // Initialization has to happen before callbacks are set and before any show call;
             // ShowAds depends on this Start having run.
-            AppodealAds.Unity.Api.Appodeal.initialize(appKey, Appodeal.REWARDED_VIDEO);
+            Appodeal.initialize(appKey, Appodeal.REWARDED_VIDEO);
             Appodeal.setRewardedVideoCallbacks(this);
             // The return value is discarded, so this call changes nothing here.
             Appodeal.isLoaded(Appodeal.REWARDED_VIDEO);
@@ -46,7 +46,7 @@ namespace AppodealAds.Unity.Common
            Debug.Log("Show ads");
          GameObject.FindWithTag("GameController").GetComponent<MainAnalytics>().EventGame("Show rewarded video");
             // The button plays its "Out" animation whether or not an ad was loaded and shown.
-            AppodealAds.Unity.Api.Appodeal.show(Appodeal.REWARDED_VIDEO);
+            Appodeal.show(Appodeal.REWARDED_VIDEO);
             _anim.SetTrigger("Out");
         }
 
