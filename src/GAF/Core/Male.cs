@@ -37,7 +37,6 @@ namespace GAF.Core
 		}
 
 		int line;
-		int getLine;
 
 		private Mechanic _mechanic;
 
@@ -64,8 +63,6 @@ namespace GAF.Core
 				truck.transform.position=new Vector3(truck.transform.position.x,-2.2f,truck.transform.position.z);
 
 				_mechanic.enabled=false;
-
-				getLine=line;
 
 				_bonusTruck=true;
 			}
